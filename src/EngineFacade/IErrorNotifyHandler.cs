@@ -7,4 +7,6 @@ namespace Qualeno.EngineFacade
         /// </summary>
         event ErrorHandler OnErrorHandler;
 } // IErrorNotifyHandler
+
+    public delegate void ErrorHandler(Object Sender, IErrorEventArgs Args);
 }

@@ -1,0 +1,10 @@
+namespace Qualeno.DataSource.PMBData
+{
+    public interface IPMBLabel
+    {
+    }
+
+    public interface IPMBInfo
+    {
+    }
+}

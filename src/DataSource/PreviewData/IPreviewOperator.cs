@@ -1,0 +1,10 @@
+namespace Qualeno.DataSource.PreviewData
+{
+    public interface IPreviewOperator
+    {
+    }
+
+    public enum PreviewLevel
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Qualeno.DataSource.RenderData
+{
+    public interface IRenderOperator
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Qualeno.EngineFacade
+{
+    public class FacadeException : Exception
+    {
+        public FacadeException(string message) : base(message)
+        {
+        }
+    }
+}
