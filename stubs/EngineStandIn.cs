@@ -13,7 +13,7 @@ namespace Qualeno.Stubs
     {
         const string AudioMark = "audio\t";
         static readonly string[] AudioExtensions = { ".wav", ".mp3", ".wma", ".m4a", ".aac" };
-        readonly Dictionary<string, IPreviewOperator> previews = new Dictionary<string, IPreviewOperator>();
+        readonly Dictionary<string, IPreviewOperator> previews = new();
 
         public event ErrorHandler OnErrorHandler;
         public IErrorNotifyHandler Handler => this;
@@ -164,7 +164,7 @@ namespace Qualeno.Stubs
         class Project : IProject
         {
             public string Reserved;
-            public List<Material> Materials = new List<Material>();
+            public List<Material> Materials = new();
             public ITimeline Timeline { get; set; }
         }
 
