@@ -88,7 +88,7 @@ namespace Qualeno.Stubs
         public uint BuildTimeline(IProject DSProject)
         {
             var project = (Project)DSProject;
-            project.Timeline = new Timeline { Files = project.Materials.Select(m => m.FileName).ToList() };
+            project.Timeline = new Timeline(project.Materials.Select(m => m.FileName).ToList());
             return (uint)project.Materials.Count;
         }
 
@@ -152,12 +152,10 @@ namespace Qualeno.Stubs
             }
         }
 
-        /// <summary>
-        /// Raises the error: 1, a file is missing; 2, a file can't be written.
-        /// </summary>
+        // Raises the error, 1: a file is missing, 2: a file can't be written.
         T Fail<T>(uint id, string file)
         {
-            OnErrorHandler?.Invoke(this, new ErrorArgs { ErrorId = id, What = file });
+            OnErrorHandler?.Invoke(this, new ErrorArgs(id, file));
             return default;
         }
 
@@ -180,19 +178,12 @@ namespace Qualeno.Stubs
             public string Text { get; set; }
         }
 
-        class Timeline : ITimeline
-        {
-            public List<string> Files;
-        }
+        record Timeline(List<string> Files) : ITimeline;
 
         class Preview : IPreviewOperator { }
         class Render : IRenderOperator { }
         class Thumbnail : IThumbnailImage { }
 
-        class ErrorArgs : IErrorEventArgs
-        {
-            public uint ErrorId { get; set; }
-            public string What { get; set; }
-        }
+        record ErrorArgs(uint ErrorId, string What) : IErrorEventArgs;
     }
 }

@@ -13,30 +13,18 @@ using Qualeno.HelperFacade.Volume;
 
 namespace Qualeno.Stubs
 {
-    public class HelperStandIn : IHelperFacade
+    public class HelperStandIn(string webFolder) : IHelperFacade
     {
-        readonly string webFolder;
         readonly IPMBLabel root = new Label();
         readonly Dictionary<(IPMBLabel, string), IPMBLabel> labels = new();
         readonly Dictionary<string, IPMBInfo> registered = new();
         IList<IServicesInfo> services = new List<IServicesInfo>();
         string preparedService, preparedTitle;
 
-        public HelperStandIn(string webFolder)
-        {
-            this.webFolder = webFolder;
-        }
-
-        public bool ScreenProtect { get; private set; }
-        public bool Sleep { get; private set; }
-        public bool ShutDown { get; private set; }
-        public string ShutDownMessage { get; private set; }
-        public IntPtr Handle { get; private set; }
+        (bool ScreenProtect, bool Sleep, bool ShutDown, string Message, IntPtr Handle) given;
 
         public bool IsSonyVaio() => false;
-
         public bool Is3Dto2D() => false;
-
         public IUserInfo GetUserInfo() => null;
 
         public void GetDataFromSamurai(IHelperSamurai Samurai)
@@ -60,13 +48,10 @@ namespace Qualeno.Stubs
             }
         }
 
-        public void EnableScreenProtect(bool bEnable) => ScreenProtect = bEnable;
-
-        public void EnableSleep(bool bEnable) => Sleep = bEnable;
-
-        public void EnableShutDown(bool bEnable, string strMsg) => (ShutDown, ShutDownMessage) = (bEnable, strMsg);
-
-        public void AttachHandle(IntPtr pValue) => Handle = pValue;
+        public void EnableScreenProtect(bool bEnable) => given.ScreenProtect = bEnable;
+        public void EnableSleep(bool bEnable) => given.Sleep = bEnable;
+        public void EnableShutDown(bool bEnable, string strMsg) => (given.ShutDown, given.Message) = (bEnable, strMsg);
+        public void AttachHandle(IntPtr pValue) => given.Handle = pValue;
 
         public IList OpenFileDialog(FileDialogOption option) => Directory.Exists(option.InitialDirectory)
             ? Directory.GetFiles(option.InitialDirectory, option.Filter).Order().ToList() : new List<string>();
@@ -75,9 +60,7 @@ namespace Qualeno.Stubs
             => string.IsNullOrEmpty(option.FileName) ? null : Path.Combine(option.InitialDirectory, option.FileName);
 
         public IShareStorageManager CreatShareStorageManager() => new StorageManager();
-
         public IMixerVolumeController CreateMixerVolumeController() => new Mixer();
-
         public IList<IServicesInfo> GetAllServiceInfo() => services;
 
         public void DownloadServiceInfo(IDownloadTrack pTrack)
@@ -88,7 +71,7 @@ namespace Qualeno.Stubs
                 return;
             }
             services = Directory.GetDirectories(webFolder).Order()
-                .Select(folder => (IServicesInfo)new ServiceInfo { ServiceId = Path.GetFileName(folder) }).ToList();
+                .Select(folder => (IServicesInfo)new ServiceInfo(Path.GetFileName(folder))).ToList();
             pTrack.DownloadEvent(100);
         }
 
@@ -127,9 +110,7 @@ namespace Qualeno.Stubs
         }
 
         public void ReleaseUploadObject() => preparedService = null;
-
         public bool PmbCheckAvailable() => true;
-
         public IPMBLabel GetLabelFromPMB() => root;
 
         public bool AddLabelToPMB(IPMBLabel parentLabel, string labelName, out IPMBLabel childLabel)
@@ -146,48 +127,30 @@ namespace Qualeno.Stubs
         {
             if (!File.Exists(filename))
                 return false;
-            registered[filename] = new Info { Labels = labelList.ToList() };
+            registered[filename] = new Info(labelList.ToList());
             return true;
         }
 
         public IPMBInfo GetInfoFromPMB(string filename) => registered.GetValueOrDefault(filename);
-
         public bool CheckAdminGroupUser() => Environment.IsPrivilegedProcess;
-
         public bool StartVOFS2(string appName, bool isWindows7) => false;
-
-        public void ReleaseVOFS()
-        {
-        }
-
+        public void ReleaseVOFS() { }
         public void SubmitEventEntry(uint type, string str) => Log("Event", type, str);
-
         public void SubmitEventEntry(uint type) => Log("Event", type, "");
-
         public void SubmitEventTemplateEntry(uint type, string templateFilePath) => Log("EventTemplate", type, templateFilePath);
-
         public void SubmitSettingEntry(uint type) => Log("Setting", type, "");
-
         public bool IsRegisteredPath(string path) => false;
-
         public bool BuBuCalibration() => false;
 
         // No 3D display device is here: none is reported, so every device check and change answers false.
         public uint GetAvailableStereo3DDevices() => 0;
-
         public bool IsDeviceInitialized(uint device) => false;
-
         public bool IsDeviceDisplayStateNormal(uint device) => false;
-
         public bool IsDeviceConnected(uint device) => false;
-
         public bool ChangeDisplaySettingFor3DPlay(uint device) => false;
-
         public bool RestoreDisplaySettingFor3DPlay() => false;
 
-        /// <summary>
-        /// Appends the entry to server.log in webFolder; with no web folder, as offline, it is dropped.
-        /// </summary>
+        // With no web folder, as when offline, the entry is dropped.
         void Log(string entry, uint type, string text)
         {
             if (Directory.Exists(webFolder))
@@ -196,30 +159,23 @@ namespace Qualeno.Stubs
 
         class StorageManager : IShareStorageManager
         {
-            public IShareStorage CreateShareStorage(string name, uint blocksize, uint blockcount)
-                => new Storage(name, blocksize, blockcount);
+            public IShareStorage CreateShareStorage(string name, uint blocksize, uint blockcount) => new Storage
+            {
+                Name = name, BlockSize = blocksize, BlockCount = blockcount, Map = MemoryMappedFile.CreateFromFile(
+                    Path.Combine(Path.GetTempPath(), name + ".storage"), FileMode.OpenOrCreate, null, (long)blocksize * blockcount)
+            };
 
-            public void DestoryShareStorage(IShareStorage Storage) => ((Storage)Storage).Release();
+            public void DestoryShareStorage(IShareStorage Storage) => ((Storage)Storage).Map.Dispose();
         }
 
         class Storage : IShareStorage, IStorageReader, IStorageWriter
         {
-            readonly MemoryMappedFile file;
-            readonly MemoryMappedViewAccessor view;
-
-            public Storage(string name, uint blocksize, uint blockcount)
-            {
-                (Name, BlockSize, BlockCount) = (name, blocksize, blockcount);
-                var path = Path.Combine(Path.GetTempPath(), name + ".storage");
-                file = MemoryMappedFile.CreateFromFile(path, FileMode.OpenOrCreate, null, (long)blocksize * blockcount);
-                view = file.CreateViewAccessor();
-            }
-
+            public MemoryMappedFile Map;
             public IStorageReader Reader => this;
             public IStorageWriter Writer => this;
-            public string Name { get; }
-            public uint BlockSize { get; }
-            public uint BlockCount { get; }
+            public string Name { get; set; }
+            public uint BlockSize { get; set; }
+            public uint BlockCount { get; set; }
 
             public uint WriteData(int index, string data)
             {
@@ -228,7 +184,8 @@ namespace Qualeno.Stubs
                 if ((uint)index >= BlockCount || length > BlockSize)
                     return 0;
                 Array.Resize(ref bytes, (int)BlockSize);
-                view.WriteArray((long)index * BlockSize, bytes, 0, bytes.Length);
+                using var view = Map.CreateViewAccessor(index * BlockSize, BlockSize);
+                view.WriteArray(0, bytes, 0, bytes.Length);
                 return length;
             }
 
@@ -237,14 +194,9 @@ namespace Qualeno.Stubs
                 if ((uint)index >= BlockCount)
                     return null;
                 var bytes = new byte[BlockSize];
-                view.ReadArray((long)index * BlockSize, bytes, 0, bytes.Length);
+                using var view = Map.CreateViewAccessor(index * BlockSize, BlockSize);
+                view.ReadArray(0, bytes, 0, bytes.Length);
                 return Encoding.UTF8.GetString(bytes).TrimEnd('\0');
-            }
-
-            public void Release()
-            {
-                view.Dispose();
-                file.Dispose();
             }
         }
 
@@ -252,50 +204,33 @@ namespace Qualeno.Stubs
         {
             int volume = 100;
             bool muting;
-
             public event VolumeEventHandler OnVolumeChangedEvent;
             public int MinVolume => 0;
             public int MaxVolume => 100;
-
-            public int Volume
-            {
-                get => volume;
-                set => Change(Math.Clamp(value, MinVolume, MaxVolume), muting);
-            }
-
-            public bool IsMuting
-            {
-                get => muting;
-                set => Change(volume, value);
-            }
+            public int Volume { get => volume; set => Change(Math.Clamp(value, MinVolume, MaxVolume), muting); }
+            public bool IsMuting { get => muting; set => Change(volume, value); }
 
             void Change(int newVolume, bool newMuting)
             {
                 var type = newVolume != volume ? ChangedType.ctVolume : newMuting != muting ? ChangedType.ctMuting : ChangedType.ctNone;
                 (volume, muting) = (newVolume, newMuting);
                 if (type != ChangedType.ctNone)
-                    OnVolumeChangedEvent?.Invoke(this, new VolumeArgs { Volume = volume, IsMuting = muting, Type = type });
+                    OnVolumeChangedEvent?.Invoke(this, new VolumeArgs(volume, muting, type));
             }
         }
 
-        class VolumeArgs : IVolumeEventArgs
+        record VolumeArgs(int Volume, bool IsMuting, ChangedType Type) : IVolumeEventArgs
         {
             public int MinVolume => 0;
             public int MaxVolume => 100;
-            public int Volume { get; set; }
-            public bool IsMuting { get; set; }
-            public ChangedType Type { get; set; }
-        }
-
-        class ServiceInfo : IServicesInfo
-        {
-            public string ServiceId { get; set; }
         }
 
         class SamuraiItem : ISamuraiItem
         {
             public XmlDocument Document;
             public string FilePath { get; set; }
+            public IThumbnailImage ObtainImage(string Param, uint uWidth, uint uHeight) => new Thumbnail();
+            public IThumbnailImage ObtainImage(string Param) => new Thumbnail();
 
             public string ObtainProperty(string xPath, string Param, FLAG_PROPERTY_PATH lPropertyFlags)
             {
@@ -305,18 +240,11 @@ namespace Qualeno.Stubs
                     .Where(value => value != null).ToList();
                 return values.Count == 0 ? null : string.Join("\n", values);
             }
-
-            public IThumbnailImage ObtainImage(string Param, uint uWidth, uint uHeight) => new Thumbnail();
-
-            public IThumbnailImage ObtainImage(string Param) => new Thumbnail();
         }
 
+        record ServiceInfo(string ServiceId) : IServicesInfo;
+        record Info(List<IPMBLabel> Labels) : IPMBInfo;
         class Thumbnail : IThumbnailImage { }
         class Label : IPMBLabel { }
-
-        class Info : IPMBInfo
-        {
-            public List<IPMBLabel> Labels;
-        }
     }
 }

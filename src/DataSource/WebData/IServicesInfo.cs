@@ -12,11 +12,8 @@ namespace Qualeno.DataSource.WebData
     }
 
     /// <summary>
-    /// Progress 0 to 100, 100 when done, or a negative WebErrorId value on failure.
+    /// Download and upload progress: 0 to 100, 100 when done, or a negative WebErrorId on failure.
     /// </summary>
     public delegate void DownloadHandler(Int32 Progress);
-    /// <summary>
-    /// Progress 0 to 100, 100 when done, or a negative WebErrorId value on failure.
-    /// </summary>
     public delegate void UploadHandler(Int32 Progress);
 }
