@@ -69,15 +69,15 @@ var folder = Path.GetDirectoryName(Path.GetFullPath(first));
 var option = new FileDialogOption { InitialDirectory = folder, Filter = "*" + Path.GetExtension(first), FileName = "export.mp4" };
 Show(helper.OpenFileDialog(option).Cast<string>());
 Show(helper.SaveFileDialog(option));
-var (storage, seen) = (helper.CreatShareStorageManager(), helper.CreatShareStorageManager());
-var (writer, reader) = (storage.CreateShareStorage("example", 256, 8), seen.CreateShareStorage("example", 256, 8));
+var (manager, secondManager) = (helper.CreatShareStorageManager(), helper.CreatShareStorageManager());
+var (writer, reader) = (manager.CreateShareStorage("example", 256, 8), secondManager.CreateShareStorage("example", 256, 8));
 for (var i = 0; i < media.Length; i++)
 {
     Show(writer.Writer.WriteData(i, Path.GetFileName(media[i])));
     Show(reader.Reader.ReadData(i));
 }
-Call(() => storage.DestoryShareStorage(writer));
-Call(() => seen.DestoryShareStorage(reader));
+Call(() => manager.DestoryShareStorage(writer));
+Call(() => secondManager.DestoryShareStorage(reader));
 var mixer = helper.CreateMixerVolumeController();
 mixer.OnVolumeChangedEvent += (sender, e) => Console.WriteLine($"OnVolumeChangedEvent: {e.Type} {e.Volume} {e.IsMuting}");
 (mixer.Volume, mixer.IsMuting) = (40, true);
